@@ -123,7 +123,7 @@ public class kontrolaCropEkran : MonoBehaviour {
 
         float current_w = 1;
 
-        if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_12 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16) {
+        if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16) {
 
             pool_h = (Screen.height - Screen.width) * 1.0f / Screen.height;
 

@@ -166,6 +166,7 @@ public class kontrolaGalerije : MonoBehaviour
                 fajlovi_.Add(files_[i]);
             }
         }
+        fajlovi_.Sort();
     }
 
     void OnApplicationPause(bool paused)
@@ -181,7 +182,7 @@ public class kontrolaGalerije : MonoBehaviour
 
     void IskljuciGaleriju()
     {
-        if (Podesavanja.myUlazUGaleriju == Podesavanja.Galerija.comeFromCamera)
+        if (Podesavanja.myUlazUGaleriju == Podesavanja.UlazUGaleriju.ulazIzSlikanjaKamere)
         {
             Podesavanja.trenutni_prelaz = Podesavanja.Prelazi_Iz_Ekrana_U_Ekran.iz_share_a_u_kameru;
             Podesavanja.trenutnoStanjeAplikacije = Podesavanja.StanjeAplikacije.Kamera;
@@ -213,7 +214,7 @@ public class kontrolaGalerije : MonoBehaviour
 
     void UkljucujeGaleriju()
     {
-		if (Podesavanja.myUlazUGaleriju == Podesavanja.Galerija.comeFromCamera)
+		if (Podesavanja.myUlazUGaleriju == Podesavanja.UlazUGaleriju.ulazIzSlikanjaKamere)
         {
             for (int i = 0; i < objekti_koji_treba_da_se_ukljuce_ulaz_iz_kamere.Length; i++)
                 objekti_koji_treba_da_se_ukljuce_ulaz_iz_kamere[i].SetActive(false);
@@ -368,7 +369,7 @@ public class kontrolaGalerije : MonoBehaviour
 				Slika_Sve.transform.localPosition = new Vector3 (0, 1.17f, 0);
 			}
 
-			if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._16_10)
+			if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16)
 			{
 				Slika_Sve.transform.localScale = new Vector3 (5.65f, 5.65f, 0.1f);
 				Slika_Sve.transform.localPosition = new Vector3 (0, 1.48f, 0);

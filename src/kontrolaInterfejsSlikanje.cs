@@ -56,7 +56,7 @@ public class kontrolaInterfejsSlikanje : MonoBehaviour
    
     void Postavi_Sve_Dugmice_Na_mesto()
     {
-        if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._16_10)
+        if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16)
         {
             dugme_settings.transform.localPosition = new Vector3(2.417109f, 3.9f, dugme_settings.transform.localPosition.z);
         }

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using Jalrelix;
 
 public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
@@ -149,7 +148,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 		float gornja_y = 0;
 		float donja_y=0;
 		float w = 1;
-		if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._Full_Screen || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16) {
+		if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16) {
 			gornja_y = ((float)Screen.height - (float)Screen.width) / (float)Screen.height;
 			KameraSaEfektima.rect = new Rect (0, gornja_y-0.07f, 1, 1 - gornja_y);
 
@@ -268,7 +267,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
 				if (hit.transform == back_dugme) {
 					
-					Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+					Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 					Podesavanja.trenutni_prelaz = Podesavanja.Prelazi_Iz_Ekrana_U_Ekran.iz_kamere_za_sliku_u_crop;
 					PovratakNaPocetniEkran ();
@@ -276,7 +275,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
 				if (hit.transform == dugme_galerija_kamera) {
 					
-					Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+					Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 					Podesavanja.trenutni_prelaz = Podesavanja.Prelazi_Iz_Ekrana_U_Ekran.iz_kamere_za_sliku_u_kameru;
 					skripta_pocetni_ekran.GetComponent<kontrolaPocetniEkran> ().IzGalerijeUKameru ();
@@ -284,14 +283,14 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
 				if (hit.transform == dugme_settings) {
 					
-					Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+					Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 					Podesavanja.trenutni_prelaz = Podesavanja.Prelazi_Iz_Ekrana_U_Ekran.iz_kamere_za_sliku_u_settings;
 					Ukljuci_Settings ();
 				}
 
 				if (hit.transform == dugme_go_pro) {
-					Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+					Zvuci.mZvuci.Pusti_Zvuk_0 ();
 					Komunikacija.Sistem.MoreApps ();
 				}
 
@@ -300,7 +299,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
 
 				if (hit.transform == dugme_flashlight) {
-					Zvuci.Zvuci.mZvuci.Pusti_Zvuk_3 ();
+					Zvuci.mZvuci.Pusti_Zvuk_3 ();
 					Shuffle_Effect ();
 				}
 
@@ -379,7 +378,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 		string deoPutanjeZaUredjaj = "/Cartoon Camera/Photo1" + vremeeee+".png";
 
 
-		Zvuci.Zvuci.mZvuci.Pusti_Zvuk_1 ();
+		Zvuci.mZvuci.Pusti_Zvuk_1 ();
 
 		if (Screen.width < 800)
 		{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Jalrelix;
 
 public class kontrolaPocetniEkran : MonoBehaviour {
 
@@ -159,7 +158,7 @@ public class kontrolaPocetniEkran : MonoBehaviour {
 
 					if (temp_transform == dugme_camera) {
 						
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						Podesavanja.trenutni_prelaz = Podesavanja.Prelazi_Iz_Ekrana_U_Ekran.iz_pocetnog_u_kameru;
 						Pokreni_Kameru ();
@@ -167,7 +166,7 @@ public class kontrolaPocetniEkran : MonoBehaviour {
 
 					if (temp_transform == dugme_gallery) {
 
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						StopCoroutine ("Galerija");
 						StartCoroutine ("Galerija");
@@ -175,7 +174,7 @@ public class kontrolaPocetniEkran : MonoBehaviour {
 
 					if (temp_transform == dugme_more_apps) {
 
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						More_Apps ();
 					}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrelix;
 
 public class kontrolaRateDijalog1 : MonoBehaviour {
 
@@ -62,14 +61,14 @@ public class kontrolaRateDijalog1 : MonoBehaviour {
 
 					if (hit.transform == dugme_back) {
 
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						this.gameObject.SetActive (false);
 					}
 
 					if (hit.transform == dugme_ok) {
 
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						RateDijalog2.SetActive (true);
 						this.gameObject.SetActive (false);
@@ -77,7 +76,7 @@ public class kontrolaRateDijalog1 : MonoBehaviour {
 
 					if (hit.transform == dugme_maybe) {
 
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						this.gameObject.SetActive (false);
 
@@ -85,7 +84,7 @@ public class kontrolaRateDijalog1 : MonoBehaviour {
 
 					if (hit.transform == dugme_no) {
 						
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						this.gameObject.SetActive (false);
 

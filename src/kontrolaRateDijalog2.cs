@@ -1,5 +1,4 @@
 using UnityEngine;
-using Jalrelix;
 
 public class kontrolaRateDijalog2 : MonoBehaviour {
 
@@ -56,14 +55,14 @@ public class kontrolaRateDijalog2 : MonoBehaviour {
 
 					if (hit.transform == dugme_back) {
 
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						this.gameObject.SetActive (false);
 					}
 
 					if (hit.transform == dugme_ok) {
 
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						Komunikacija.Sistem.Rate ();
 						this.gameObject.SetActive (false);
@@ -72,7 +71,7 @@ public class kontrolaRateDijalog2 : MonoBehaviour {
 
 					if (hit.transform == dugme_no) {
 						
-						Zvuci.Zvuci.mZvuci.Pusti_Zvuk_0 ();
+						Zvuci.mZvuci.Pusti_Zvuk_0 ();
 
 						this.gameObject.SetActive (false);
 

@@ -201,7 +201,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
         }
         if (red == 2)
         {
-            if (Podesavanja.Dugme_Drugi_red_1 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+            if (Podesavanja.Dugme_Drugi_red_1 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
             {
                 ObojiDugme(transform.GetChild(0), boja_normal);
                 Stavi_Ikonicu(2, 0, 0);
@@ -316,7 +316,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
             if (Podesavanja.share_varijanta_drugi_red > 1)
             {
 
-                if (Podesavanja.Dugme_Drugi_red_2 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                if (Podesavanja.Dugme_Drugi_red_2 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                 {
                     ObojiDugme(transform.GetChild(1), boja_normal);
                     Stavi_Ikonicu(2, 1, 0);
@@ -429,7 +429,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
 
                 if (Podesavanja.share_varijanta_drugi_red > 2)
                 {
-                    if (Podesavanja.Dugme_Drugi_red_3 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                    if (Podesavanja.Dugme_Drugi_red_3 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                     {
                         ObojiDugme(transform.GetChild(2), boja_normal);
                         Stavi_Ikonicu(2, 2, 0);
@@ -542,7 +542,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
 
                     if (Podesavanja.share_varijanta_drugi_red > 3)
                     {
-                        if (Podesavanja.Dugme_Drugi_red_4 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                        if (Podesavanja.Dugme_Drugi_red_4 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                         {
                             ObojiDugme(transform.GetChild(3), boja_normal);
                             Stavi_Ikonicu(2, 3, 0);
@@ -655,7 +655,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
 
                         if (Podesavanja.share_varijanta_drugi_red > 4)
                         {
-                            if (Podesavanja.Dugme_Drugi_red_5 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                            if (Podesavanja.Dugme_Drugi_red_5 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                             {
                                 ObojiDugme(transform.GetChild(4), boja_normal);
                                 Stavi_Ikonicu(2, 4, 0);
@@ -1013,7 +1013,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
         {
             if (indeks_dugmeta == 0)
             {
-                if (Podesavanja.Dugme_Drugi_red_1 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                if (Podesavanja.Dugme_Drugi_red_1 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                 {
                     shareString = shareString_drugi_red[0];
                 }
@@ -1107,7 +1107,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
 
             if (indeks_dugmeta == 1)
             {
-                if (Podesavanja.Dugme_Drugi_red_2 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                if (Podesavanja.Dugme_Drugi_red_2 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                 {
                     shareString = shareString_drugi_red[0];
                 }
@@ -1201,7 +1201,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
 
             if (indeks_dugmeta == 2)
             {
-                if (Podesavanja.Dugme_Drugi_red_3 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                if (Podesavanja.Dugme_Drugi_red_3 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                 {
                     shareString = shareString_drugi_red[0];
                 }
@@ -1295,7 +1295,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
 
             if (indeks_dugmeta == 3)
             {
-                if (Podesavanja.Dugme_Drugi_red_4 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                if (Podesavanja.Dugme_Drugi_red_4 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                 {
                     shareString = shareString_drugi_red[0];
                 }
@@ -1389,7 +1389,7 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
 
             if (indeks_dugmeta == 4)
             {
-                if (Podesavanja.Dugme_Drugi_red_5 == Podesavanja.Vrsta_Dugmeta_Drugi_red.emptyDugme)
+                if (Podesavanja.Dugme_Drugi_red_5 == Podesavanja.Vrsta_Dugmeta_Drugi_red.ima_facebook_mess)
                 {
                     shareString = shareString_drugi_red[0];
                 }
