@@ -37,7 +37,8 @@ public partial class Scena
 		Vector3 pocetak = Sredina, korak = new Vector3(dx, dy) * (1f / koraka_pokreta);
 		Pokazivac(pocetak, new Vector2(0, 0), true, false);
 		for (int i = 1; i <= koraka_pokreta; i++)
-			Pokazivac(pocetak + korak * i, new Vector2(korak.x, korak.y), false, i == koraka_pokreta);
+			Pokazivac(pocetak + korak * i, new Vector2(korak.x, korak.y), false, false);
+		Pokazivac(pocetak + korak * koraka_pokreta, new Vector2(0, 0), false, true);
 		Host.Touches.Clear();
 		Host.Frame();
 	}
