@@ -68,6 +68,7 @@ public partial class Scena
 		return ime + ": " + (go.activeInHierarchy ? "on" : "off")
 			+ (tekst != null ? "; text \"" + tekst + "\"" : "")
 			+ (boja != null ? "; color " + boja : "")
+			+ (go.GetComponent<TextMesh>()?.font != null ? "; font " + go.GetComponent<TextMesh>().font.name + "/" + go.GetComponent<Renderer>().material.name : "")
 			+ "; position " + go.transform.position + "; scale " + go.transform.localScale
 			+ "; components: " + string.Join(", ", go.GetComponents<Component>().Select(Komponenta)) + komponente;
 	}
