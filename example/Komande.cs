@@ -62,15 +62,16 @@ public partial class Scena
 	public string Prikazi(string ime)
 	{
 		var go = Objekat(ime);
-		var tekst = go.GetComponent<TextMesh>()?.text ?? go.GetComponent<TMPro.TextMeshPro>()?.text;
-		var boja = go.GetComponent<TextMesh>()?.color ?? go.GetComponent<SpriteRenderer>()?.color;
-		var komponente = go.transform.Cast<Transform>().Any() ? "; children: " + string.Join(", ", go.transform.Cast<Transform>().Select(t => t.name + (t.gameObject.activeSelf ? "" : " (off)"))) : "";
+		var tekst = go.GetComponent<TextMesh>();
+		var boja = tekst?.color ?? go.GetComponent<SpriteRenderer>()?.color;
+		var deca = go.transform.Cast<Transform>().Select(t => t.name + (t.gameObject.activeSelf ? "" : " (off)")).ToList();
 		return ime + ": " + (go.activeInHierarchy ? "on" : "off")
-			+ (tekst != null ? "; text \"" + tekst + "\"" : "")
+			+ (tekst != null ? "; text \"" + tekst.text + "\"" : go.GetComponent<TMPro.TextMeshPro>() != null ? "; text \"" + go.GetComponent<TMPro.TextMeshPro>().text + "\"" : "")
 			+ (boja != null ? "; color " + boja : "")
-			+ (go.GetComponent<TextMesh>()?.font != null ? "; font " + go.GetComponent<TextMesh>().font.name + "/" + go.GetComponent<Renderer>().material.name : "")
+			+ (tekst?.font != null ? "; font " + tekst.font.name + "/" + go.GetComponent<Renderer>().material.name : "")
 			+ "; position " + go.transform.position + "; scale " + go.transform.localScale
-			+ "; components: " + string.Join(", ", go.GetComponents<Component>().Select(Komponenta)) + komponente;
+			+ "; components: " + string.Join(", ", go.GetComponents<Component>().Select(Komponenta))
+			+ (deca.Count > 0 ? "; children: " + string.Join(", ", deca) : "");
 	}
 
 	private static string Komponenta(Component c)

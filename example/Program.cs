@@ -14,7 +14,7 @@ while (!Host.QuitRequested && (linija = Console.ReadLine()) != null)
 	{
 		scena.Izvrsi(linija);
 	}
-	catch (ArgumentException e)
+	catch (Exception e)
 	{
 		Console.WriteLine(e.Message);
 	}

@@ -36,7 +36,7 @@ public partial class Scena
 	private static void Vrati_Staticke_Vrednosti()
 	{
 		var polja = typeof(Podesavanja).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-			.Where(f => !f.IsLiteral && !f.IsInitOnly && !f.DeclaringType.IsGenericTypeDefinition);
+			.Where(f => !f.IsLiteral && !f.IsInitOnly);
 		if (pocetne_staticke == null)
 			pocetne_staticke = polja.ToDictionary(f => f, f => f.GetValue(null) is Array niz ? niz.Clone() : f.GetValue(null));
 		foreach (var p in pocetne_staticke)

@@ -140,7 +140,7 @@ namespace UnityEngine
 					Disable(child.gameObject);
 		}
 
-		internal static MethodInfo FindMethod(Type type, string name, object value)
+		internal static MethodInfo FindMethod(Type type, string name)
 		{
 			if (!methods.TryGetValue((type, name), out var m))
 			{
@@ -155,7 +155,7 @@ namespace UnityEngine
 
 		internal static bool Call(MonoBehaviour mb, string name, object value = null)
 		{
-			MethodInfo m = FindMethod(mb.GetType(), name, value);
+			MethodInfo m = FindMethod(mb.GetType(), name);
 			if (m == null)
 				return false;
 			try

@@ -49,11 +49,10 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			GameObject go = original as GameObject ?? (original as Component).gameObject;
-			GameObject copy = go.Copy(null);
+			GameObject copy = (original as GameObject).Copy(null);
 			if (copy.activeInHierarchy)
 				Host.Enable(copy);
-			return original is GameObject ? copy as T : copy.GetComponent(original.GetType().Name) as T;
+			return copy as T;
 		}
 	}
 
@@ -265,7 +264,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
-			MethodInfo m = Host.FindMethod(GetType(), methodName, value);
+			MethodInfo m = Host.FindMethod(GetType(), methodName);
 			var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
 			return Host.StartCoroutine(this, routine, methodName);
 		}
