@@ -28,8 +28,7 @@ public class PocetakTests : TestAplikacije
 	[Fact]
 	public void Ekran_3_4_daje_svoj_odnos_i_kameru_u_sredini()
 	{
-		scena.Zatvori();
-		scena = Scena.Ucitaj(folder, 960, 1280);
+		Ponovo_Pokreni(960, 1280);
 		Izvrsi("tap Camera");
 		Assert.Equal(Podesavanja.AspecRatio._3_4, Podesavanja.myAspectRatio);
 		Rect rect = scena.KameraSaEfektima.GetComponent<Camera>().rect;

@@ -14,8 +14,7 @@ public class SlikanjeTests : TestAplikacije
 	[InlineData(540, 960, 1080)]
 	public void J6_Okidac_cuva_deo_kamere_sa_efektima_i_otvara_share(int sirina, int visina, int strana)
 	{
-		scena.Zatvori();
-		scena = Scena.Ucitaj(folder, sirina, visina);
+		Ponovo_Pokreni(sirina, visina);
 		Izvrsi("tap Camera", "tap Dugme slikanje", "wait 1");
 		string foto = Assert.Single(Fotografije);
 		Assert.StartsWith("Photo0", Path.GetFileName(foto));

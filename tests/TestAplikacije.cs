@@ -24,10 +24,10 @@ public abstract class TestAplikacije : IDisposable
 			scena.Izvrsi(komanda);
 	}
 
-	protected void Ponovo_Pokreni()
+	protected void Ponovo_Pokreni(int sirina = 720, int visina = 1280)
 	{
 		scena.Zatvori();
-		scena = Scena.Ucitaj(folder);
+		scena = Scena.Ucitaj(folder, sirina, visina);
 	}
 
 	protected static T C<T>(string ime) => Host.Find(ime).GetComponent<T>();

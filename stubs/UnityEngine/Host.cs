@@ -120,6 +120,14 @@ namespace UnityEngine
 				Call(mb, "OnEnable");
 		}
 
+		internal static void ActivationChanged(GameObject go, bool wasActive)
+		{
+			if (!wasActive && go.activeInHierarchy)
+				Enable(go);
+			else if (wasActive && !go.activeInHierarchy)
+				Disable(go);
+		}
+
 		internal static void Enable(GameObject go)
 		{
 			foreach (var c in go.components.ToArray())

@@ -114,10 +114,7 @@ namespace UnityEngine
 				return;
 			bool was = activeInHierarchy;
 			activeSelf = value;
-			if (!was && activeInHierarchy)
-				Host.Enable(this);
-			else if (was && !activeInHierarchy)
-				Host.Disable(this);
+			Host.ActivationChanged(this, was);
 		}
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
@@ -224,10 +221,7 @@ namespace UnityEngine
 				parentTransform?.children.Remove(this);
 				parentTransform = value;
 				value?.children.Add(this);
-				if (!was && gameObject.activeInHierarchy)
-					Host.Enable(gameObject);
-				else if (was && !gameObject.activeInHierarchy)
-					Host.Disable(gameObject);
+				Host.ActivationChanged(gameObject, was);
 			}
 		}
 
