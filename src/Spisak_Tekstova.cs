@@ -172,7 +172,7 @@ public static string[] niz_tekstova_za_notifikacije = {"15", "16", "17", "18", "
 
 		for(int i=0;i<tekstovi.Length;i++){
 			
-		tekstovi[i].osnovna_pozicija = tekstovi[i].transform_teksta.localPosition;
+		tekstovi[i].osnovna_pozicija = tekstovi[i].transform_teksta.localPosition - new Vector3(tekstovi[i].offset_x, tekstovi[i].offset_y, 0);
 		}
 
 		if(!setovane_osnovne_pozicije_i_skale)
@@ -232,7 +232,7 @@ public static string[] niz_tekstova_za_notifikacije = {"15", "16", "17", "18", "
 
 				tekstovi[i].transform_teksta.localScale = new Vector3(tekstovi[i].osnovna_skala_.x *  tekstovi[i].velicina_teksta_tj_skala,tekstovi[i].osnovna_skala_.y *  tekstovi[i].velicina_teksta_tj_skala,tekstovi[i].osnovna_skala_.z * tekstovi[i].velicina_teksta_tj_skala);
 				
-				tekstovi[i].transform_teksta.localPosition = new Vector3( tekstovi[i].osnovna_pozicija.x + tekstovi[i].offset_x ,tekstovi[i].osnovna_pozicija.y  ,tekstovi[i].osnovna_pozicija.z );
+				tekstovi[i].transform_teksta.localPosition = new Vector3( tekstovi[i].osnovna_pozicija.x + tekstovi[i].offset_x ,tekstovi[i].osnovna_pozicija.y + tekstovi[i].offset_y ,tekstovi[i].osnovna_pozicija.z );
 				
 				tekstovi[i].transform_teksta.GetComponent<TextMesh>().lineSpacing = tekstovi[i].line_break;
 				

@@ -197,6 +197,8 @@ public class kontrolaCropEkran : MonoBehaviour {
 
             if (Input.GetMouseButtonDown(0)) {
 
+                temp_transform = null;
+
                 Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
                 RaycastHit hit;
@@ -537,6 +539,7 @@ public class kontrolaCropEkran : MonoBehaviour {
 
         if (File.Exists(pathZaSliku)) {
 
+            Destroy(finalalnaSlikaMat.mainTexture as Texture2D);
             finalalnaSlikaMat.mainTexture = null;
 
             fileData = File.ReadAllBytes(pathZaSliku);

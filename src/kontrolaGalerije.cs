@@ -57,7 +57,8 @@ public class kontrolaGalerije : MonoBehaviour
 
         trenutni_r_b_slike = fajlovi_.Count - 1;
 
-        Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], null, null, mat_slike);
+        if (fajlovi_.Count > 0)
+            Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], null, null, mat_slike);
 
         IskljuciLoader();
 
@@ -78,7 +79,8 @@ public class kontrolaGalerije : MonoBehaviour
 	{
 		yield return new WaitForEndOfFrame();
 		yield return new WaitForSeconds(0.5f);
-		Zapamti_Sliku();
+		if (fajlovi_.Count > 0)
+			Zapamti_Sliku();
 	}
 
     void Animacija_Naslova()
@@ -176,7 +178,8 @@ public class kontrolaGalerije : MonoBehaviour
             Osvezi_Listu_Slika();
             trenutni_r_b_slike = fajlovi_.Count - 1;
 
-            Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], slika_pom, tabla_pom, mat_slike_pom);
+            if (fajlovi_.Count > 0)
+                Prikazi_Sliku(fajlovi_[trenutni_r_b_slike], slika_pom, tabla_pom, mat_slike);
         }
     }
 
@@ -234,6 +237,7 @@ public class kontrolaGalerije : MonoBehaviour
 
         if (Input.GetMouseButtonDown(0))
         {
+            temp_transform = null;
             Ray ray_ = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit_;
 

@@ -393,6 +393,8 @@ public class kontrolaKamere : MonoBehaviour
 			if (vreme + 5 < Time.time) 
 			{
 				StartCoroutine (StartCamera ());			
+				Interfejs_Za_Slikanje.GetComponent<kontrolaInterfejsSlikanje>().Ukljuci_Dugmice_Posle_Slikanja();
+				Komunikacija.Sistem.UgasiLoader();
 				yield break;
 			}
 		}
@@ -423,6 +425,8 @@ public class kontrolaKamere : MonoBehaviour
 
 
 		byte[] bytes = destTex.EncodeToPNG();
+		Destroy(tex);
+		Destroy(destTex);
 		File.WriteAllBytes(putanja2,bytes);
 		File.Delete (putanja);
 		

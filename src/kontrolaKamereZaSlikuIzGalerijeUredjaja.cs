@@ -54,6 +54,7 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
 		if (System.IO.File.Exists(slikaIzGalerijeUredjaja))
 		{
+			Destroy (finalalnaSlikaMat.mainTexture as Texture2D);
 			finalalnaSlikaMat.mainTexture = null;
 
 			fileData = File.ReadAllBytes(slikaIzGalerijeUredjaja);
@@ -407,6 +408,8 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 			if (vreme + 5 < Time.time)
 			{
 				StartCoroutine (StartCamera());	
+				Interfejs_Za_Slikanje.GetComponent<kontrolaInterfejsSlikanje> ().Ukljuci_Dugmice_Posle_Slikanja_Slike_Iz_Galerije ();
+				Komunikacija.Sistem.UgasiLoader ();
 				yield break;
 			}
 		}
@@ -447,6 +450,8 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 		destTex.Apply ();
 
 		byte[] bytes = destTex.EncodeToPNG ();
+		Destroy (tex);
+		Destroy (destTex);
 		File.WriteAllBytes (putanja2, bytes);
 		File.Delete(putanja);
 

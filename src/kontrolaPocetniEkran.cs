@@ -121,6 +121,7 @@ public class kontrolaPocetniEkran : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 

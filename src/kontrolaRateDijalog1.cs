@@ -14,6 +14,7 @@ public class kontrolaRateDijalog1 : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 

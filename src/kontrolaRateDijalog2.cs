@@ -12,6 +12,7 @@ public class kontrolaRateDijalog2 : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown(0))
 		{
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 

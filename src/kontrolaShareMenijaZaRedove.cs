@@ -194,6 +194,13 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
                             boje_prvog_reda[2] = boja_ok_normal;
                             boje_prvog_reda_pritisnuto[2] = boja_ok_pritisnuto;
                         }
+                        else if (Podesavanja.Dugme_Prvi_Red_3 == Podesavanja.Vrsta_Dugmeta_Prvi_Red.Instagram)
+                        {
+                            ObojiDugme(transform.GetChild(2), boja_instagram_normal);
+                            Stavi_Ikonicu(1, 2, 1);
+                            boje_prvog_reda[2] = boja_instagram_normal;
+                            boje_prvog_reda_pritisnuto[2] = boja_instagram_pritisnuto;
+                        }
                     }
                 }
 
@@ -1493,9 +1500,9 @@ public class kontrolaShareMenijaZaRedove : MonoBehaviour {
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
+			temp_transform = null;
 			if (Physics.Raycast(ray, out hit))
 			{
-				temp_transform = null;
 				for (int i = 0; i < transform.childCount; i++)
 				{
 					if (hit.transform == transform.GetChild(i))

@@ -16,6 +16,7 @@ public class kontrolaTimerDijalog : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown(0)) {
 			
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
 			

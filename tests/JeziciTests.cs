@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -49,6 +51,25 @@ public class JeziciTests : TestAplikacije
 		Assert.Equal(kamera, tekst.text);
 		Assert.Equal(font, tekst.font.name);
 		Assert.Equal(materijal, tekst.GetComponent<Renderer>().material.name);
+	}
+
+	[Fact]
+	public void Pomeraj_teksta_iz_fajla_jezika_se_ne_sabira_pri_novoj_promeni()
+	{
+		string lokalizacija = Path.Combine(AppContext.BaseDirectory, "Resources", "Lokalizacija");
+		string pomeren = Path.Combine(lokalizacija, "Pomeren.xml");
+		File.WriteAllText(pomeren, File.ReadAllText(Path.Combine(lokalizacija, "Engleski.xml")).Replace("offset_x=\"0\"", "offset_x=\"0.5\""));
+		try
+		{
+			Izvrsi("send Spisak_Tekstova Promeni_Jezik Pomeren", "send Spisak_Tekstova Promeni_Jezik Pomeren");
+			Assert.Equal(0.5f, Host.Find("Camera").transform.localPosition.x);
+			Izvrsi("send Spisak_Tekstova Promeni_Jezik Engleski");
+			Assert.Equal(0f, Host.Find("Camera").transform.localPosition.x);
+		}
+		finally
+		{
+			File.Delete(pomeren);
+		}
 	}
 
 	[Fact]

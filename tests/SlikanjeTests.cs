@@ -56,6 +56,37 @@ public class SlikanjeTests : TestAplikacije
 	}
 
 	[Fact]
+	public void Povratak_u_aplikaciju_prikazuje_najnoviju_i_podnosi_obrisane_slike()
+	{
+		Napravi_Sliku(Path.Combine(folder, "Cartoon Camera", "Photo0200101000000.png"), 10, 10);
+		Izvrsi("tap Camera", "tap Dugme slikanje", "wait 1", "tap Prethodna slika", "wait 1");
+		Assert.Equal(10, Galerija.mat_slike.mainTexture.width);
+		Izvrsi("pause", "resume");
+		Assert.Equal(720, Galerija.mat_slike.mainTexture.width);
+		foreach (var foto in Fotografije)
+			File.Delete(foto);
+		Izvrsi("pause", "resume");
+		Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception"));
+		Assert.True(Ukljuceno("Share ekran"));
+	}
+
+	[Theory]
+	[InlineData("tap Camera")]
+	[InlineData("tap Gallery", "wait 0.3", "send Komunikacija ZapamtiPutanju SLIKA", "key C")]
+	public void Slika_koja_se_ne_pojavi_za_5_s_vraca_dugmice_i_gasi_loader(params string[] do_ekrana)
+	{
+		string slika = Napravi_Sliku(Path.Combine(folder, "slika.png"), 40, 30);
+		Izvrsi(do_ekrana.Select(k => k.Replace("SLIKA", slika)).ToArray());
+		Directory.Delete(Path.Combine(folder, "Cartoon Camera"));
+		Izvrsi("tap Dugme slikanje", "wait 6");
+		Assert.False(Ukljuceno("Share ekran"));
+		Assert.True(Ukljuceno("Dugme settings"));
+		Assert.True(Ukljuceno("Dugme shuffle"));
+		Assert.False(Ukljuceno("Kolajder"));
+		Assert.Equal("android: UgasiLoader()", Host.Log.Last(l => l.Contains("Loader")));
+	}
+
+	[Fact]
 	public void Svaka_druga_poseta_share_ekranu_trazi_reklamu_a_home_vodi_kuci()
 	{
 		Izvrsi("tap Camera", "tap Dugme slikanje", "wait 1");

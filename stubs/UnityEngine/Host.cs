@@ -303,7 +303,14 @@ namespace UnityEngine
 		public static void CaptureScreenshot(string filename, int superSize)
 		{
 			var tex = new Texture2D(Screen.width * superSize, Screen.height * superSize);
-			File.WriteAllBytes(persistentDataPath + filename, tex.EncodeToPNG());
+			try
+			{
+				File.WriteAllBytes(persistentDataPath + filename, tex.EncodeToPNG());
+			}
+			catch (IOException e)
+			{
+				Debug.Log(e.Message);
+			}
 		}
 
 		public static void OpenURL(string url) => Host.Record("OpenURL: " + url);
