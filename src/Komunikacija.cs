@@ -70,11 +70,10 @@ public class Komunikacija : MonoBehaviour {
 
 	public void Resume ()
 	{
-		System.DateTime StaroVremeIzlaz = System.DateTime.Now;
-		long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz", StaroVremeIzlaz.ToBinary ().ToString ()));
+		System.DateTime AktuelnoVreme = System.DateTime.Now;
 	
-		System.DateTime AktuelnoVreme = System.DateTime.FromBinary (temp);
-		TimeSpan VremePauze = StaroVremeIzlaz.Subtract (AktuelnoVreme);
+		System.DateTime StaroVremeIzlaz = System.DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StaroVremeIzlaz", AktuelnoVreme.ToBinary ().ToString ())));
+		TimeSpan VremePauze = AktuelnoVreme.Subtract (StaroVremeIzlaz);
 		if (VremePauze.TotalMinutes > 10) {
 			Reklame (1);
 		}

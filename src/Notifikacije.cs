@@ -28,9 +28,7 @@ public class Notifikacije : MonoBehaviour {
 
     void Zakazi_Nedeljnu_Notifikaciju()
     {
-        System.DateTime DatumOkidanja = System.DateTime.Now;
         string poruka = Spisak_Tekstova.niz_tekstova_za_notifikacije[UnityEngine.Random.Range(0, Spisak_Tekstova.niz_tekstova_za_notifikacije.Length)];
-        DatumOkidanja = DatumOkidanja.AddDays(7);
         int vremeZaOkinutiNotifikaciju = 7 * 86400;
 
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))

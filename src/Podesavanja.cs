@@ -205,10 +205,10 @@ void Awake ()
 
         // ovde se racuna ratio android
         telefon = true;
-		int visina = Screen.width;
-		int duzina = Screen.height;
+		int sirina = Screen.width;
+		int visina = Screen.height;
 		
-		float ratio = (float)duzina / (float)visina;
+		float ratio = (float)visina / sirina;
 
 
 	

@@ -191,10 +191,10 @@ public static string[] niz_tekstova_za_notifikacije = {"15", "16", "17", "18", "
 			
 			novi_tekstovi [i] =  lang.ChildNodes [i].InnerText;
 	
-			velicina_teksta[i] = float.Parse(lang.ChildNodes[i].Attributes[0].Value.ToString(),System.Globalization.CultureInfo.InvariantCulture); // this is Skala
-			offset_x[i] = float.Parse(lang.ChildNodes[i].Attributes[1].Value.ToString(),System.Globalization.CultureInfo.InvariantCulture);
-			offset_y[i] = float.Parse(lang.ChildNodes[i].Attributes[2].Value.ToString(),System.Globalization.CultureInfo.InvariantCulture);
-			line_break[i] = float.Parse(lang.ChildNodes[i].Attributes[3].Value.ToString(),System.Globalization.CultureInfo.InvariantCulture);
+			velicina_teksta[i] = float.Parse(lang.ChildNodes[i].Attributes[0].Value,System.Globalization.CultureInfo.InvariantCulture); // this is Skala
+			offset_x[i] = float.Parse(lang.ChildNodes[i].Attributes[1].Value,System.Globalization.CultureInfo.InvariantCulture);
+			offset_y[i] = float.Parse(lang.ChildNodes[i].Attributes[2].Value,System.Globalization.CultureInfo.InvariantCulture);
+			line_break[i] = float.Parse(lang.ChildNodes[i].Attributes[3].Value,System.Globalization.CultureInfo.InvariantCulture);
 			
 		}
 
@@ -208,18 +208,18 @@ public static string[] niz_tekstova_za_notifikacije = {"15", "16", "17", "18", "
 
 				if(ime_jezika == "Tajlandski")
 				{
-				((TextMesh)tekstovi[i].transform_teksta.GetComponent<TextMesh>() ).font = thaiFont;
-                ((TextMesh)tekstovi[i].transform_teksta.GetComponent<TextMesh>() ).GetComponent<Renderer>().material =  ThaiMat;
+				tekstovi[i].transform_teksta.GetComponent<TextMesh>().font = thaiFont;
+                tekstovi[i].transform_teksta.GetComponent<TextMesh>().GetComponent<Renderer>().material =  ThaiMat;
 				}
 				else if(ime_jezika == "Ruski" || ime_jezika == "Grcki" )
 				{
-					((TextMesh)tekstovi[i].transform_teksta.GetComponent<TextMesh>() ).font = Ruski;
-					((TextMesh)tekstovi[i].transform_teksta.GetComponent<TextMesh>() ).GetComponent<Renderer>().material =  RuskiMat;
+					tekstovi[i].transform_teksta.GetComponent<TextMesh>().font = Ruski;
+					tekstovi[i].transform_teksta.GetComponent<TextMesh>().GetComponent<Renderer>().material =  RuskiMat;
 				}
 				else
 				{
-					((TextMesh)tekstovi[i].transform_teksta.GetComponent<TextMesh>() ).font = Normalan;
-					((TextMesh)tekstovi[i].transform_teksta.GetComponent<TextMesh>() ).GetComponent<Renderer>().material =  NormalanMat;
+					tekstovi[i].transform_teksta.GetComponent<TextMesh>().font = Normalan;
+					tekstovi[i].transform_teksta.GetComponent<TextMesh>().GetComponent<Renderer>().material =  NormalanMat;
 				}
 				
 				tekstovi[i].transform_teksta.GetComponent<TextMesh>().text = novi_tekstovi[tekstovi[i].redni_broj_u_xml_u];

@@ -89,9 +89,9 @@ public class kontrolaEfekata : MonoBehaviour {
     public void ShuffleEffect() {
 
 
-        int p = UnityEngine.Random.Range(1, Podesavanja.ukupan_broj_efekata+1);
+        int indeks_dugmeta = UnityEngine.Random.Range(1, Podesavanja.ukupan_broj_efekata+1);
 
-        Slajder_i_kliker.GetComponent<SlajderZaEfekte>().Kliknuto_dugme(p);
+        Slajder_i_kliker.GetComponent<SlajderZaEfekte>().Kliknuto_dugme(indeks_dugmeta);
 
         
 

@@ -157,15 +157,15 @@ public class kontrolaGalerije : MonoBehaviour
 
     void Osvezi_Listu_Slika()
     {
-        string[] files_ = Directory.GetFiles(Application.persistentDataPath + "/Cartoon Camera");
+        string[] fajlovi = Directory.GetFiles(Application.persistentDataPath + "/Cartoon Camera");
 
         fajlovi_.Clear();
 
-        for (int i = 0; i < files_.Length; i++)
+        for (int i = 0; i < fajlovi.Length; i++)
         {
-            if (files_[i].Contains("Photo0"))
+            if (fajlovi[i].Contains("Photo0"))
             {
-                fajlovi_.Add(files_[i]);
+                fajlovi_.Add(fajlovi[i]);
             }
         }
         fajlovi_.Sort();

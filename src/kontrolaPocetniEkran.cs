@@ -16,10 +16,10 @@ public class kontrolaPocetniEkran : MonoBehaviour {
 
 	void Start()
 	{
-		int a = PlayerPrefs.GetInt ("broj_ulaza_u_app", 0);
-		a++;
-		PlayerPrefs.SetInt ("broj_ulaza_u_app", a);
-		if (!PlayerPrefs.HasKey ("Rateovao") && a > 3) {
+		int broj_ulaza = PlayerPrefs.GetInt ("broj_ulaza_u_app", 0);
+		broj_ulaza++;
+		PlayerPrefs.SetInt ("broj_ulaza_u_app", broj_ulaza);
+		if (!PlayerPrefs.HasKey ("Rateovao") && broj_ulaza > 3) {
 			PlayerPrefs.SetInt ("Rateovao", 1);
 			RateDijalog_1.SetActive (true);
 		}

@@ -66,19 +66,19 @@ public class kontrolerPoredjajEfekte : MonoBehaviour {
 
 	public int VratiIndeksEfekta(int indeks)
 	{
-		int inde = 0;
+		int indeks_efekta = 0;
 
 		for (int i = 0; i < maper_mesta.Length; i++)
 		{
 			if (indeks == maper_mesta[i])
 			{
-				inde = i;
+				indeks_efekta = i;
 				break;
 			}
 		}
 
-		inde++;
-		return inde;
+		indeks_efekta++;
+		return indeks_efekta;
 	}
 
 	public int VratiSledeciIndeks(int indeks)
