@@ -117,39 +117,39 @@ public class kontrolaCropEkran : MonoBehaviour {
 
     private void Podesi_Kameru() {
 
-        float pool_h = 0;
+        float slobodni_deo = 0;
 
-        float pool_w = 0;
+        float x_pozicija_kamere = 0;
 
-        float current_w = 1;
+        float novi_odnos_sirin_visina_kamere = 1;
 
         if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16) {
 
-            pool_h = (Screen.height - Screen.width) * 1.0f / Screen.height;
+            slobodni_deo = (Screen.height - Screen.width) * 1.0f / Screen.height;
 
-            KameraSaEfektima.rect = new Rect(0, pool_h - 0.07f, 1, 1 - pool_h);
+            KameraSaEfektima.rect = new Rect(0, slobodni_deo - 0.07f, 1, 1 - slobodni_deo);
 
         }
         else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15) {
 
-            pool_h = 0.375f;
+            slobodni_deo = 0.375f;
 
-            current_w = 0.625f * Screen.height / Screen.width;
+            novi_odnos_sirin_visina_kamere = 0.625f * Screen.height / Screen.width;
 
-            pool_w = (1 - current_w) / 2;
+            x_pozicija_kamere = (1 - novi_odnos_sirin_visina_kamere) / 2;
 
-            KameraSaEfektima.rect = new Rect(pool_w, pool_h - 0.07f, current_w, 1 - pool_h);
+            KameraSaEfektima.rect = new Rect(x_pozicija_kamere, slobodni_deo - 0.07f, novi_odnos_sirin_visina_kamere, 1 - slobodni_deo);
 
         }
         else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4) {
 
-            pool_h = 0.375f;
+            slobodni_deo = 0.375f;
 
-            current_w = 0.625f * Screen.height / Screen.width;
+            novi_odnos_sirin_visina_kamere = 0.625f * Screen.height / Screen.width;
 
-            pool_w = (1 - current_w) / 2;
+            x_pozicija_kamere = (1 - novi_odnos_sirin_visina_kamere) / 2;
 
-            KameraSaEfektima.rect = new Rect(pool_w, pool_h - 0.07f, current_w, 1 - pool_h);
+            KameraSaEfektima.rect = new Rect(x_pozicija_kamere, slobodni_deo - 0.07f, novi_odnos_sirin_visina_kamere, 1 - slobodni_deo);
 
         }
     }
@@ -548,25 +548,22 @@ public class kontrolaCropEkran : MonoBehaviour {
 
             slika.LoadImage(fileData);
 
-            int current_w = slika.width;
-            int current_h = slika.height;
+            float px_per_unit = 0;
 
-            float pom = 0;
+            if (slika.width >= slika.height) {
 
-            if (current_w >= current_h) {
+                px_per_unit = slika.height / (2 * KameraSaEfektima.orthographicSize);
 
-                pom = slika.height / (2 * KameraSaEfektima.orthographicSize);
-
-                float nova_x_skala = slika.width / pom;
+                float nova_x_skala = slika.width / px_per_unit;
 
                 SlikaPrava.transform.localScale = new Vector3(nova_x_skala, 2 * KameraSaEfektima.orthographicSize, 1);
 
             }
             else {
 
-                pom = slika.width / (2 * KameraSaEfektima.orthographicSize);
+                px_per_unit = slika.width / (2 * KameraSaEfektima.orthographicSize);
 
-                float nova_y_skala = slika.height / pom;
+                float nova_y_skala = slika.height / px_per_unit;
 
                 SlikaPrava.transform.localScale = new Vector3(2 * KameraSaEfektima.orthographicSize, nova_y_skala, 1);
 
@@ -576,7 +573,7 @@ public class kontrolaCropEkran : MonoBehaviour {
             minimalna_skala = SlikaPrava.transform.localScale;
 
 
-            if (current_w >= current_h) {
+            if (slika.width >= slika.height) {
 
                 _za_krajnju_poz_po_x = (SlikaPrava.transform.localScale.x - SlikaPrava.transform.localScale.y) / 2;
 

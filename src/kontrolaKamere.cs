@@ -45,11 +45,11 @@ public class kontrolaKamere : MonoBehaviour
         if (Podesavanja.pocetak_kamere)
         {
             Podesavanja.pocetak_kamere = false;
-            WebCamDevice[] slike_kamere = WebCamTexture.devices;
+            WebCamDevice[] kamere = WebCamTexture.devices;
 
-            for (int i = 0; i < slike_kamere.Length; i++)
+            for (int i = 0; i < kamere.Length; i++)
             {
-                if (slike_kamere[i].isFrontFacing)
+                if (kamere[i].isFrontFacing)
                 {
                     red_brojKamere = i;
                 }
@@ -110,28 +110,28 @@ public class kontrolaKamere : MonoBehaviour
     {
         float slobodni_deo = 0f;
         float novi_odnos_sirin_visina_kamere = 0f;
-        float y_pozicija_kamere = 1f;
+        float x_pozicija_kamere = 1f;
         
 		if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16)
 		{
-            slobodni_deo = ((float)Screen.height - (float)Screen.width) / (float)Screen.height;
+            slobodni_deo = ((float)Screen.height - Screen.width) / Screen.height;
 			KameraSaEfektima.rect = new Rect (0, slobodni_deo-0.07f, 1, 1-slobodni_deo);
 		}
 		else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15)
 		{
 	        slobodni_deo = 0.375f; 			
-			novi_odnos_sirin_visina_kamere = (0.625f*(float)Screen.height)/(float)Screen.width;
-            y_pozicija_kamere = (1f - novi_odnos_sirin_visina_kamere)/2;
+			novi_odnos_sirin_visina_kamere = (0.625f*Screen.height)/Screen.width;
+            x_pozicija_kamere = (1f - novi_odnos_sirin_visina_kamere)/2;
 
-			KameraSaEfektima.rect = new Rect (y_pozicija_kamere, slobodni_deo-0.07f, novi_odnos_sirin_visina_kamere, 1-slobodni_deo);
+			KameraSaEfektima.rect = new Rect (x_pozicija_kamere, slobodni_deo-0.07f, novi_odnos_sirin_visina_kamere, 1-slobodni_deo);
 		}
 		else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4)
 		{
 	        slobodni_deo = 0.375f; 			
-			novi_odnos_sirin_visina_kamere = (0.625f*(float)Screen.height)/(float)Screen.width;
-            y_pozicija_kamere = (1 - novi_odnos_sirin_visina_kamere)/2;
+			novi_odnos_sirin_visina_kamere = (0.625f*Screen.height)/Screen.width;
+            x_pozicija_kamere = (1 - novi_odnos_sirin_visina_kamere)/2;
             
-			KameraSaEfektima.rect = new Rect (y_pozicija_kamere, slobodni_deo-0.07f, novi_odnos_sirin_visina_kamere, 1-slobodni_deo);
+			KameraSaEfektima.rect = new Rect (x_pozicija_kamere, slobodni_deo-0.07f, novi_odnos_sirin_visina_kamere, 1-slobodni_deo);
 		}
 	}    
     
@@ -302,18 +302,18 @@ public class kontrolaKamere : MonoBehaviour
     {
         SlikaPrava.transform.localPosition = new Vector3(0f, 0f, 1f);
 		Kolajder.SetActive (false);
-        WebCamDevice[] slike_kamere = WebCamTexture.devices;
+        WebCamDevice[] kamere = WebCamTexture.devices;
        
         try
         {
             Resources.UnloadUnusedAssets();
             if (WebCamTexture.devices != null)
             {
-                deviceName = (slike_kamere[red_brojKamere].name);
-                broj_kamera = slike_kamere.Length;
+                deviceName = (kamere[red_brojKamere].name);
+                broj_kamera = kamere.Length;
             }
 
-            TeksturaKamera = new WebCamTexture(slike_kamere[red_brojKamere].name, Screen.width, Screen.height);
+            TeksturaKamera = new WebCamTexture(kamere[red_brojKamere].name, Screen.width, Screen.height);
             TeksturaKamera.Play();
 
             finalalnaSlikaMat.mainTexture = TeksturaKamera;            
@@ -329,15 +329,15 @@ public class kontrolaKamere : MonoBehaviour
             yield return null;
         }
 
-        float odnos_visine_teksture_i_y_velicine_kamere = (float)TeksturaKamera.height/ (2f * KameraSaEfektima.orthographicSize);
+        float odnos_visine_teksture_i_y_velicine_kamere = TeksturaKamera.height/ (2f * KameraSaEfektima.orthographicSize);
         float x_skala_teksture = TeksturaKamera.width / odnos_visine_teksture_i_y_velicine_kamere;
         SlikaPrava.transform.localScale = new Vector3(x_skala_teksture, 2 * KameraSaEfektima.orthographicSize, 1);
         
-        if (!slike_kamere[red_brojKamere].isFrontFacing)
-            SlikaPrava.transform.localRotation = Quaternion.Euler(0, 0, -(float)TeksturaKamera.videoRotationAngle);
+        if (!kamere[red_brojKamere].isFrontFacing)
+            SlikaPrava.transform.localRotation = Quaternion.Euler(0, 0, -TeksturaKamera.videoRotationAngle);
         else
         {
-            SlikaPrava.transform.localRotation = Quaternion.Euler(0, 0, (float)TeksturaKamera.videoRotationAngle);            
+            SlikaPrava.transform.localRotation = Quaternion.Euler(0, 0, TeksturaKamera.videoRotationAngle);            
             SlikaPrava.transform.localScale = new Vector3(-SlikaPrava.transform.localScale.x, SlikaPrava.transform.localScale.y, SlikaPrava.transform.localScale.z);
         }
     }
@@ -354,21 +354,21 @@ public class kontrolaKamere : MonoBehaviour
         Interfejs_Za_Slikanje.GetComponent<kontrolaInterfejsSlikanje>().Iskljuci_Dugmice_Pri_Slikanju();
                 
 
-		Vector3 dole_levo1 = KameraSaEfektima.ViewportToScreenPoint(new Vector3(0,0,KameraSaEfektima.nearClipPlane));
-		Vector3 dole_desno2 = KameraSaEfektima.ViewportToScreenPoint(new Vector3(1,0,KameraSaEfektima.nearClipPlane));
-		Vector3 gore_levo1 = KameraSaEfektima.ViewportToScreenPoint(new Vector3(0,1,KameraSaEfektima.nearClipPlane));
-		Vector3 gore_desno2 = KameraSaEfektima.ViewportToScreenPoint(new Vector3(1,1,KameraSaEfektima.nearClipPlane));
+		Vector3 dole_levo = KameraSaEfektima.ViewportToScreenPoint(new Vector3(0,0,KameraSaEfektima.nearClipPlane));
+		Vector3 dole_desno = KameraSaEfektima.ViewportToScreenPoint(new Vector3(1,0,KameraSaEfektima.nearClipPlane));
+		Vector3 gore_levo = KameraSaEfektima.ViewportToScreenPoint(new Vector3(0,1,KameraSaEfektima.nearClipPlane));
+		Vector3 gore_desno = KameraSaEfektima.ViewportToScreenPoint(new Vector3(1,1,KameraSaEfektima.nearClipPlane));
 		
-		int x = Mathf.FloorToInt(dole_levo1.x);
-		int y = Mathf.FloorToInt(dole_levo1.y);
-		int width = Mathf.FloorToInt (gore_desno2.x - gore_levo1.x);
-        int height = Mathf.FloorToInt(gore_desno2.y - dole_desno2.y);
+		int x = Mathf.FloorToInt(dole_levo.x);
+		int y = Mathf.FloorToInt(dole_levo.y);
+		int width = Mathf.FloorToInt (gore_desno.x - gore_levo.x);
+        int height = Mathf.FloorToInt(gore_desno.y - dole_desno.y);
                         
-        string vremeeee = System.DateTime.UtcNow.ToString("yyMMddHHmmss");
+        string vreme_slikanja = System.DateTime.UtcNow.ToString("yyMMddHHmmss");
 		
-		string putanja = Application.persistentDataPath + "/Cartoon Camera/".ToString() + "Photo1" + vremeeee + ".png";
-		string putanja2 = Application.persistentDataPath + "/Cartoon Camera/".ToString() + "Photo0" + vremeeee + ".png";	
-		string deoPutanjeZaUredjaj = "/Cartoon Camera/" + "Photo1" + vremeeee + ".png";
+		string putanja = Application.persistentDataPath + "/Cartoon Camera/" + "Photo1" + vreme_slikanja + ".png";
+		string putanja2 = Application.persistentDataPath + "/Cartoon Camera/" + "Photo0" + vreme_slikanja + ".png";	
+		string deoPutanjeZaUredjaj = "/Cartoon Camera/" + "Photo1" + vreme_slikanja + ".png";
 
 
 		if (Screen.width < 600) {			

@@ -61,21 +61,18 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 			tex = new Texture2D(2, 2,TextureFormat.RGB24,false);
 			tex.LoadImage(fileData); //..this will auto-resize the texture dimensions.
 
-			int x = tex.width;
-			int y = tex.height;
-
 			float px_per_unit;
-			if (x >= y) // landscape
+			if (tex.width >= tex.height) // landscape
 			{
-				px_per_unit = (float)tex.height / ((float)2 * (float)KameraSaEfektima.orthographicSize);
-				float novo_x_scale = (float)tex.width / px_per_unit;
+				px_per_unit = tex.height / (2 * KameraSaEfektima.orthographicSize);
+				float novo_x_scale = tex.width / px_per_unit;
 				SlikaPrava.transform.localScale = new Vector3 (novo_x_scale, 2 * KameraSaEfektima.orthographicSize, 1);
 
 			}
 			else // portrait
 			{
-				px_per_unit = (float)tex.width / ((float)2 * (float)KameraSaEfektima.orthographicSize);
-				float novo_y_scale = (float)tex.height / px_per_unit;
+				px_per_unit = tex.width / (2 * KameraSaEfektima.orthographicSize);
+				float novo_y_scale = tex.height / px_per_unit;
 				SlikaPrava.transform.localScale = new Vector3 (2 * KameraSaEfektima.orthographicSize, novo_y_scale, 1);
 			}
 
@@ -146,25 +143,25 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
 	void Podesi_Kameru()
 	{
-		float gornja_y = 0;
-		float donja_y=0;
-		float w = 1;
+		float slobodni_deo = 0;
+		float x_pozicija_kamere=0;
+		float novi_odnos_sirin_visina_kamere = 1;
 		if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_16 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._9_15 || Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_16) {
-			gornja_y = ((float)Screen.height - (float)Screen.width) / (float)Screen.height;
-			KameraSaEfektima.rect = new Rect (0, gornja_y-0.07f, 1, 1 - gornja_y);
+			slobodni_deo = ((float)Screen.height - Screen.width) / Screen.height;
+			KameraSaEfektima.rect = new Rect (0, slobodni_deo-0.07f, 1, 1 - slobodni_deo);
 
 		} else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._10_15) {
-			gornja_y = 0.375f;
-			w=0.625f * (float)Screen.height / (float)Screen.width;
-			donja_y= (1-w)/2;
-			KameraSaEfektima.rect = new Rect (donja_y, gornja_y-0.07f, w, 1 - gornja_y);
+			slobodni_deo = 0.375f;
+			novi_odnos_sirin_visina_kamere=0.625f * Screen.height / Screen.width;
+			x_pozicija_kamere= (1-novi_odnos_sirin_visina_kamere)/2;
+			KameraSaEfektima.rect = new Rect (x_pozicija_kamere, slobodni_deo-0.07f, novi_odnos_sirin_visina_kamere, 1 - slobodni_deo);
 		}
 		else if (Podesavanja.myAspectRatio == Podesavanja.AspecRatio._3_4) {
-			gornja_y = 0.375f;
+			slobodni_deo = 0.375f;
 
-			w=0.625f * (float)Screen.height / (float)Screen.width;
-			donja_y= (1-w)/2;
-			KameraSaEfektima.rect = new Rect (donja_y, gornja_y-0.07f, w , 1 - gornja_y);
+			novi_odnos_sirin_visina_kamere=0.625f * Screen.height / Screen.width;
+			x_pozicija_kamere= (1-novi_odnos_sirin_visina_kamere)/2;
+			KameraSaEfektima.rect = new Rect (x_pozicija_kamere, slobodni_deo-0.07f, novi_odnos_sirin_visina_kamere , 1 - slobodni_deo);
 		}
 
 	}
@@ -306,9 +303,9 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
 
 				if (hit.transform == konkretno_dugme_pokloncic) {
-					int k = PlayerPrefs.GetInt ("klikovi_na_pokloncice", 0);
-					k++;
-					PlayerPrefs.SetInt ("klikovi_na_pokloncice", k);
+					int klikovi = PlayerPrefs.GetInt ("klikovi_na_pokloncice", 0);
+					klikovi++;
+					PlayerPrefs.SetInt ("klikovi_na_pokloncice", klikovi);
 					kontrolaPokloncica.KP.IskljuciPoklone ();
 					Komunikacija.Sistem.Reklame (2); //promovisuje poklone
 				
@@ -371,12 +368,12 @@ public class kontrolaKamereZaSlikuIzGalerijeUredjaja : MonoBehaviour {
 
 
 
-		string vremeeee= System.DateTime.UtcNow.ToString("yyMMddHHmmss");  
-		string putanja = Application.persistentDataPath + "/Cartoon Camera/Photo1" + vremeeee+".png";
+		string vreme_slikanja= System.DateTime.UtcNow.ToString("yyMMddHHmmss");  
+		string putanja = Application.persistentDataPath + "/Cartoon Camera/Photo1" + vreme_slikanja+".png";
 
-		string putanja2 = Application.persistentDataPath + "/Cartoon Camera/Photo0" + vremeeee+".png";
+		string putanja2 = Application.persistentDataPath + "/Cartoon Camera/Photo0" + vreme_slikanja+".png";
 
-		string deoPutanjeZaUredjaj = "/Cartoon Camera/Photo1" + vremeeee+".png";
+		string deoPutanjeZaUredjaj = "/Cartoon Camera/Photo1" + vreme_slikanja+".png";
 
 
 		Zvuci.mZvuci.Pusti_Zvuk_1 ();
