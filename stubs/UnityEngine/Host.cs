@@ -273,9 +273,9 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
 			Transform t = Host.PointerTarget;
-			bool pogodak = t != null && t.gameObject.activeInHierarchy;
-			hit = new RaycastHit { transform = pogodak ? t : null };
-			return pogodak;
+			bool onTarget = t != null && t.gameObject.activeInHierarchy;
+			hit = new RaycastHit { transform = onTarget ? t : null };
+			return onTarget;
 		}
 	}
 

@@ -131,10 +131,10 @@ namespace UnityEngine
 				{
 					Color c = pixels[y * width + x];
 					int i = ((height - 1 - y) * width + x) * 4;
-					data[i] = Bajt(c.r);
-					data[i + 1] = Bajt(c.g);
-					data[i + 2] = Bajt(c.b);
-					data[i + 3] = Bajt(c.a);
+					data[i] = ToByte(c.r);
+					data[i + 1] = ToByte(c.g);
+					data[i + 2] = ToByte(c.b);
+					data[i + 3] = ToByte(c.a);
 				}
 			using (var stream = new MemoryStream())
 			{
@@ -143,7 +143,7 @@ namespace UnityEngine
 			}
 		}
 
-		private static byte Bajt(float f) => (byte)(Mathf.Clamp01(f) * 255 + 0.5f);
+		private static byte ToByte(float f) => (byte)(Mathf.Clamp01(f) * 255 + 0.5f);
 	}
 
 	public struct WebCamDevice
