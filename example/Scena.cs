@@ -137,7 +137,7 @@ public partial class Scena
 		efekti.Slajder_i_kliker = slajder.transform;
 		var poredjaj = K<kontrolerPoredjajEfekte>("Efekti", slajder.gameObject);
 		Efekti = poredjaj.gameObject;
-		slajder.tekstovi_ispod_efekata = Enumerable.Range(0, 14).Select(i => K<TextMesh>("Efekat " + i, Efekti)).ToArray();
+		slajder.tekstovi_ispod_efekata = Enumerable.Range(0, Podesavanja.ukupan_broj_efekata).Select(i => K<TextMesh>("Efekat " + i, Efekti)).ToArray();
 		var kliker = K<Slajder_I_Kliker>("Slajder i kliker", slajder.gameObject);
 		kliker.objekat_koji_se_pomera = Efekti.transform;
 		kliker.parent_od_dugmica = Efekti.transform;

@@ -7,7 +7,7 @@ using Xunit;
 public class JeziciTests : TestAplikacije
 {
 	[Fact]
-	public void J12_Taster_J_menja_jezik_tekstove_velicine_i_notifikacije()
+	public void Taster_J_menja_jezik_tekstove_velicine_i_notifikacije()
 	{
 		Izvrsi("key J");
 		Assert.Equal("Caméra", C<TextMesh>("Camera").text);

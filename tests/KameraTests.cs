@@ -9,7 +9,7 @@ public class KameraTests : TestAplikacije
 	private MonoBehaviour Filter => Assert.Single(scena.KameraSaEfektima.GetComponents<MonoBehaviour>());
 
 	[Fact]
-	public void J3_Kamera_puni_pogled_menja_kameru_i_vraca_se_kuci()
+	public void Kamera_puni_pogled_menja_kameru_i_vraca_se_kuci()
 	{
 		Izvrsi("tap Camera");
 		var prednja = Tekstura;
@@ -46,7 +46,7 @@ public class KameraTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J4_Sledeci_efekat_stavlja_filter_i_ime_a_izbor_se_pamti()
+	public void Sledeci_efekat_stavlja_filter_i_ime_a_izbor_se_pamti()
 	{
 		Izvrsi("tap Camera");
 		Assert.IsType<CameraFilterPack_Drawing_Toon>(Filter);
@@ -91,12 +91,12 @@ public class KameraTests : TestAplikacije
 	public void Traka_skroluje_do_poslednjeg_efekta()
 	{
 		Izvrsi("tap Camera", "tap Efekat 13", "wait 1");
-		Assert.Equal(-1.2f * 14 + 3f, scena.Efekti.transform.localPosition.x, 3);
+		Assert.Equal(-1.2f * Podesavanja.ukupan_broj_efekata + 3f, scena.Efekti.transform.localPosition.x, 3);
 		Assert.Equal(Host.Find("Efekat 13").transform.localPosition.x, Host.Find("Selektovan efekat").transform.localPosition.x);
 	}
 
 	[Fact]
-	public void J5_Tajmer_ide_3_6_9_pa_iskljuceno_i_odbrojava_pre_slike()
+	public void Tajmer_ide_3_6_9_pa_iskljuceno_i_odbrojava_pre_slike()
 	{
 		Izvrsi("tap Camera");
 		Assert.True(Ukljuceno("Tajmer iskljucen"));
@@ -117,7 +117,7 @@ public class KameraTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J10_Settings_otvara_kredite_sa_linkovima()
+	public void Settings_otvara_kredite_sa_linkovima()
 	{
 		Izvrsi("tap Camera", "tap Dugme settings");
 		Assert.True(Ukljuceno("Settings"));

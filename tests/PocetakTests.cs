@@ -6,7 +6,7 @@ using Xunit;
 public class PocetakTests : TestAplikacije
 {
 	[Fact]
-	public void J1_Start_cita_podesavanja_ekran_i_tekstove_i_broji_pokretanja()
+	public void Start_cita_podesavanja_ekran_i_tekstove_i_broji_pokretanja()
 	{
 		Assert.True(Ukljuceno("Pocetni ekran"));
 		Assert.Equal(new[] { "Camera", "Gallery", "More apps" }, new[] { "Camera", "Gallery", "More apps" }.Select(d => C<TextMesh>(d).text));
@@ -37,7 +37,7 @@ public class PocetakTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J2_Pocetni_ekran_trazi_sliku_posle_0_2_s_more_apps_i_izlazi()
+	public void Pocetni_ekran_trazi_sliku_posle_0_2_s_more_apps_i_izlazi()
 	{
 		Izvrsi("tap Gallery", "wait 0.1");
 		Assert.DoesNotContain("android: OdaberiSliku()", Host.Log);
@@ -50,7 +50,7 @@ public class PocetakTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J11_Rate_dijalozi_vode_do_ocene()
+	public void Rate_dijalozi_vode_do_ocene()
 	{
 		for (int i = 0; i < 3; i++)
 			Ponovo_Pokreni();
@@ -78,7 +78,7 @@ public class PocetakTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J13_Pauza_zakazuje_notifikaciju_a_povratak_je_otkazuje()
+	public void Pauza_zakazuje_notifikaciju_a_povratak_je_otkazuje()
 	{
 		Izvrsi("pause");
 		string poziv = Assert.Single(Host.Log, l => l.StartsWith("android: Zakazi_notifikaciju("));
@@ -101,7 +101,7 @@ public class PocetakTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J14_Pokloni_se_kriju_a_dugme_broji_klik_i_trazi_reklamu()
+	public void Pokloni_se_kriju_a_dugme_broji_klik_i_trazi_reklamu()
 	{
 		Assert.False(Ukljuceno("Poklon 1"));
 		Host.Find("Poklon 1").SetActive(true);
@@ -115,7 +115,7 @@ public class PocetakTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J15_Zvuci_se_cuju_samo_dok_je_zvuk_ukljucen()
+	public void Zvuci_se_cuju_samo_dok_je_zvuk_ukljucen()
 	{
 		Izvrsi("tap Camera");
 		Assert.Contains("sound: Zvuk 0", Host.Log);

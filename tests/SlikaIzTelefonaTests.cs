@@ -14,7 +14,7 @@ public class SlikaIzTelefonaTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J8_Slika_sa_telefona_otvara_crop_pomera_se_i_ide_na_efekte()
+	public void Slika_sa_telefona_otvara_crop_pomera_se_i_ide_na_efekte()
 	{
 		Otvori_Crop(400, 300);
 		Assert.True(Ukljuceno("Crop ekran"));
@@ -75,7 +75,7 @@ public class SlikaIzTelefonaTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J9_Ekran_efekata_za_sliku_slika_deli_i_vraca_se()
+	public void Ekran_efekata_za_sliku_slika_deli_i_vraca_se()
 	{
 		Otvori_Crop(400, 300);
 		Izvrsi("key C", "tap Sledeci efekat");

@@ -12,7 +12,7 @@ public class SlikanjeTests : TestAplikacije
 	[Theory]
 	[InlineData(720, 1280, 720)]
 	[InlineData(540, 960, 1080)]
-	public void J6_Okidac_cuva_deo_kamere_sa_efektima_i_otvara_share(int sirina, int visina, int strana)
+	public void Okidac_cuva_deo_kamere_sa_efektima_i_otvara_share(int sirina, int visina, int strana)
 	{
 		Ponovo_Pokreni(sirina, visina);
 		Izvrsi("tap Camera", "tap Dugme slikanje", "wait 1");
@@ -27,7 +27,7 @@ public class SlikanjeTests : TestAplikacije
 	}
 
 	[Fact]
-	public void J7_Share_ekran_pokazuje_najnoviju_deli_je_i_vraca_se_u_kameru()
+	public void Share_ekran_pokazuje_najnoviju_deli_je_i_vraca_se_u_kameru()
 	{
 		Napravi_Sliku(Path.Combine(folder, "Cartoon Camera", "Photo0200101000001.png"), 20, 20);
 		Napravi_Sliku(Path.Combine(folder, "Cartoon Camera", "Photo0200101000000.png"), 10, 10);
